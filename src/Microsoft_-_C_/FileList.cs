@@ -59,8 +59,8 @@ namespace ListMaker
 
                     var ap = new FileInfo(path);
 
-                    tempName = String.Format("{0}\\$$$$${1}{2}", ap.Directory.FullName,
-                        dFiles.IndexOf(path), ap.Extension);
+                    tempName = Path.Combine(ap.Directory.FullName, String.Format("$$$$${0}{1}",
+                        dFiles.IndexOf(path), ap.Extension));
 
                     File.Move(path, tempName);
 
@@ -73,8 +73,8 @@ namespace ListMaker
                 {
 
                     var ap = new FileInfo(path);
-                    tempName = String.Format("{0}\\$$$$${1}{2}", ap.Directory.FullName,
-                        FromInt(dFiles.IndexOf(path)), ap.Extension);
+                    tempName = Path.Combine(ap.Directory.FullName, String.Format("$$$$${0}{1}",
+                        FromInt(dFiles.IndexOf(path)), ap.Extension));
 
                     File.Move(path, tempName);
 
