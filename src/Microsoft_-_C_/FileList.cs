@@ -69,12 +69,18 @@ namespace ListMaker
                     files.Add(tempName);
                 }
                 dFiles = Duplicate(files);
+                var taken = 0;
                 foreach (var path in dFiles)
                 {
 
                     var ap = new FileInfo(path);
+                    while (File.Exists(Path.Combine(ap.Directory.FullName,
+                        FromInt(dFiles.IndexOf(path) + taken) + ap.Extension)))
+                    {
+                        taken++;
+                    }
                     tempName = Path.Combine(ap.Directory.FullName, String.Format("$$$$${0}{1}",
-                        FromInt(dFiles.IndexOf(path)), ap.Extension));
+                        FromInt(dFiles.IndexOf(path) + taken), ap.Extension));
 
                     File.Move(path, tempName);
 

@@ -82,6 +82,17 @@ namespace ListMaker.Tests
             Assert.Equal(new[] { "a.txt", "b.txt" }, Names(""));
             Assert.Equal("b.txt", Read("a.txt"));
             Assert.Equal("a.txt", Read("b.txt"));
+
+            // Only some files of a folder picked: a name another file there holds is passed over.
+            var picked = new[] { Make("s/y.txt"), Make("s/x.txt") };
+            Make("s/a.txt");
+
+            FileList.BatchRenameAll(picked);
+
+            Assert.Equal(new[] { "a.txt", "b.txt", "c.txt" }, Names("s"));
+            Assert.Equal("s/a.txt", Read("s/a.txt"));
+            Assert.Equal("s/y.txt", Read("s/b.txt"));
+            Assert.Equal("s/x.txt", Read("s/c.txt"));
         }
 
         [Fact]
