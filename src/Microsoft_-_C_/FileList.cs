@@ -118,10 +118,10 @@ namespace ListMaker
         public static string FromInt(int number)
         {
             var remainder = number % 26;
-            var charKey = (int)Math.Floor((double)(number / 26));
+            var charKey = number / 26;
 
 
-            char ch = (char)(remainder + 97);
+            char ch = (char)('a' + remainder);
 
 
             if (charKey > 0)
