@@ -57,10 +57,10 @@ namespace ListMaker
                 foreach (var path in dFiles)
                 {
 
-                    var ap = new FileInfo(path);
+                    var file = new FileInfo(path);
 
-                    tempName = Path.Combine(ap.Directory.FullName, String.Format("$$$$${0}{1}",
-                        dFiles.IndexOf(path), ap.Extension));
+                    tempName = Path.Combine(file.Directory.FullName, String.Format("$$$$${0}{1}",
+                        dFiles.IndexOf(path), file.Extension));
 
                     File.Move(path, tempName);
 
@@ -73,14 +73,14 @@ namespace ListMaker
                 foreach (var path in dFiles)
                 {
 
-                    var ap = new FileInfo(path);
-                    while (File.Exists(Path.Combine(ap.Directory.FullName,
-                        FromInt(dFiles.IndexOf(path) + taken) + ap.Extension)))
+                    var file = new FileInfo(path);
+                    while (File.Exists(Path.Combine(file.Directory.FullName,
+                        FromInt(dFiles.IndexOf(path) + taken) + file.Extension)))
                     {
                         taken++;
                     }
-                    tempName = Path.Combine(ap.Directory.FullName, String.Format("$$$$${0}{1}",
-                        FromInt(dFiles.IndexOf(path) + taken), ap.Extension));
+                    tempName = Path.Combine(file.Directory.FullName, String.Format("$$$$${0}{1}",
+                        FromInt(dFiles.IndexOf(path) + taken), file.Extension));
 
                     File.Move(path, tempName);
 
@@ -91,11 +91,11 @@ namespace ListMaker
                 dFiles = Duplicate(files);
                 foreach (var path in dFiles)
                 {
-                    string tempName2 = path.Replace("$$$$$", "");
-                    File.Move(path, tempName2);
+                    string newName = path.Replace("$$$$$", "");
+                    File.Move(path, newName);
 
                     files.Remove(path);
-                    files.Add(tempName2);
+                    files.Add(newName);
 
 
 
